@@ -35,14 +35,9 @@ public class BlueBlast : MonoBehaviour
     void OnCollisionEnter2D(Collision2D col){
         //om skotet träffar en enemy ska enemy bli borttagen. samt poäng
         if(col.gameObject.name !="Xwing_0" && col.gameObject.name != "blue_blast(Clone)" && col.gameObject.tag =="enemy"){
-                string scoretext =score.text;
                 // int.Parse throws unless the Score label holds an integer, for example "0"
                 // becomes "1".
-                int num = (int.Parse(scoretext) + 1);
-                
-                 
-                scoretext = (num).ToString();
-                score.text = scoretext;
+                score.text = (int.Parse(score.text) + 1).ToString();
                 Destroy(col.gameObject);
         }else if(col.gameObject.name =="db(Clone)"){
             Destroy(this.gameObject);
